@@ -46,7 +46,7 @@ public class Meteor : MonoBehaviour
         {
             randX = UnityEngine.Random.Range(-12f, 12f);
         }
-        while (randY >= -5.5f && randX <= 5.5f)
+        while (randY >= -5.5f && randY <= 5.5f)
         {
             randY = UnityEngine.Random.Range(-10f, 10f);
         }

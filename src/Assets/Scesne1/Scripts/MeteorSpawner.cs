@@ -31,7 +31,7 @@ public class MeteorSpawner : MonoBehaviour
             {
                 randX = UnityEngine.Random.Range(-12f, 12f);
             }
-            while (randY >= -5.5f && randX <= 5.5f)
+            while (randY >= -5.5f && randY <= 5.5f)
             {
                 randY = UnityEngine.Random.Range(-10f, 10f);
             }
