@@ -45,7 +45,7 @@ public static class Program
                 Input.mousePosition = new(float.Parse(mouse[0]), float.Parse(mouse[1]));
             }
             Input.held = words[1..].Where(word => !word.Contains(',')).Select(Enum.Parse<KeyCode>).ToList();
-            for (int frame = 0; frame < int.Parse(words[0]); frame++)
+            for (int frame = 0, frames = int.Parse(words[0]); frame < frames; frame++)
             {
                 Input.down = frame == 0 ? Input.held : new();
                 SceneManager.Frame();
