@@ -63,7 +63,7 @@ public static class PlayerPrefs
 {
     static Dictionary<string, float> values;
     public static void Load() => values = File.Exists("PlayerPrefs") ? JsonSerializer.Deserialize<Dictionary<string, float>>(File.ReadAllText("PlayerPrefs")) : new();
-    public static float GetFloat(string key) => values.GetValueOrDefault(key);
+    public static float GetFloat(string key, float defaultValue) => values.GetValueOrDefault(key, defaultValue);
     public static void SetFloat(string key, float value) => values[key] = value;
     public static void Save() => File.WriteAllText("PlayerPrefs", JsonSerializer.Serialize(values));
 }

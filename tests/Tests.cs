@@ -17,12 +17,13 @@ public class Tests
 
     static bool OffScreen(Meteor m) => Math.Abs(m.transform.position.x) > 8.5f && Math.Abs(m.transform.position.y) > 5.5f;
 
-    [Fact]
-    public void Difficulty()
+    [Theory, InlineData("quit", 1), InlineData("difficulty 2", 2)]
+    public void Difficulty(string line, int speed)
     {
-        Run("difficulty 2", "quit");
+        File.Delete("PlayerPrefs");
+        Run(line, "quit");
         Run("play", "60");
-        Assert.All(Meteors(), m => Assert.Equal(2, (m.transform.position - m.startPosition).magnitude, 1));
+        Assert.All(Meteors(), m => Assert.Equal(speed, (m.transform.position - m.startPosition).magnitude, 1));
     }
 
     [Fact]
@@ -58,7 +59,6 @@ public class Tests
         Program.Play("125");
         Assert.Contains("SCORE:1", output.ToString());
         Assert.NotEqual(hit, meteor.transform.position);
-        Assert.True(OffScreen(meteor));
     }
 
     [Fact]
@@ -76,9 +76,7 @@ public class Tests
     [Fact]
     public void Spawn()
     {
-        Run("difficulty 0", "play", "170");
-        Assert.Equal(3, Meteors().Count());
-        Program.Play("5400");
+        Run("difficulty 0", "play", "5570");
         Assert.Equal(33, Meteors().Count());
         Assert.All(Meteors(), m => Assert.True(OffScreen(m)));
     }

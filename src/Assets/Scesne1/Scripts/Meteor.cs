@@ -22,7 +22,7 @@ public class Meteor : MonoBehaviour
     void Update()
     {
         Vector2 directions = targetTransform.position - transform.position;
-        meteorSpeed = PlayerPrefs.GetFloat("Difficulty");
+        meteorSpeed = PlayerPrefs.GetFloat("Difficulty", 1f);
         transform.up = directions;
         transform.Rotate(0f, 0f, 5f * Time.deltaTime);
         transform.Translate(Vector3.up * meteorSpeed * Time.deltaTime);
